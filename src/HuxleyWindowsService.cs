@@ -6,11 +6,8 @@ using VALNEVIK.Huxley.VersionIndependent.Utilities.Logging;
 
 namespace VALNEVIK.Huxley.Server.WindowsService {
 	public enum EventIds {
-		// ReSharper disable once InconsistentNaming
 		ServerStarted = 500,
-		// ReSharper disable once InconsistentNaming
 		ServerStopped = 501,
-		// ReSharper disable once InconsistentNaming
 		ServerFaulted = 600
 	}
 
